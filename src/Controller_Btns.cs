@@ -95,10 +95,7 @@ public class Controller_Btns : MonoBehaviour
 		}
 	}
 	void btn_sound(){
-	
-
-
-	
+		gameObject.GetComponent<AudioSource> ().Play ();
 	}
 	bool IsMobile ()
 	{
