@@ -21,6 +21,7 @@ public class Controller_Btns : MonoBehaviour
 	public Type_Btn btn_type;
 
 	public CarController car;
+	int finger_Id = -1;
 
 	void Start ()
 	{
@@ -36,13 +37,14 @@ public class Controller_Btns : MonoBehaviour
 			foreach (Touch touch in Input.touches) {
 				if (touch.phase == TouchPhase.Began) {
 					if (Btn_gui.HitTest (touch.position)) {
-
+						finger_Id = touch.fingerId;
 						Btn_gui.texture = Btn_Pressed; 
 						Action_Down ();
 					}
 				} else {
 					if (touch.phase == TouchPhase.Ended) {
-						if (Btn_gui.HitTest (touch.position)) {
+						if (touch.fingerId == finger_Id) {
+							finger_Id = -1;
 							Action_up ();
 							Btn_gui.texture = Btn_Simple;
 						}
@@ -150,13 +152,9 @@ public class Controller_Btns : MonoBehaviour
 			break;
 
 		case Type_Btn.lSide_punch:
-			btn_sound ();
-			LSide_Punch_Btn ();
 			break;
 
 		case Type_Btn.combo_attack:
-			btn_sound ();
-			Combo_Btn ();
 			break;
 		}
 	}
@@ -169,6 +167,7 @@ public class Controller_Btns : MonoBehaviour
 	void Punch_Btn ()
 	{
 		main_Player.SendMessage ("Play_Jab", SendMessageOptions.DontRequireReceiver);
+		Time.timeScale = 1;
 	}
 
 	void RSide_Punch_Btn ()

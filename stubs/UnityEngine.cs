@@ -88,7 +88,7 @@ public class AudioSource : Component
 	public void Play () => Debug.Log (gameObject.name + " plays its sound");
 }
 
-public struct Touch { public TouchPhase phase; public PointF position; }
+public struct Touch { public TouchPhase phase; public PointF position; public int fingerId; }
 
 public static class Input
 {

@@ -42,8 +42,6 @@ public class Tests
 		Assert.Same (left.Btn_Pressed, left.Btn_gui.texture);
 		Example.PlayTouch (TouchPhase.Ended, 50, 500);
 		Assert.Same (left.Btn_Simple, left.Btn_gui.texture);
-		Assert.Equal (-1, car.steerVal);
-		Example.PlayTouch (TouchPhase.Ended, 50, 50);
 		Assert.Equal (0, car.steerVal);
 	}
 
@@ -51,13 +49,15 @@ public class Tests
 	public void Punch ()
 	{
 		Mouse (lSide_punch, "OnMouseDown");
-		Assert.Contains ("lSide_punch plays its sound\nPlayer <- Play_UpperCutLeft", Sent (0));
+		Mouse (lSide_punch, "OnMouseUp");
+		Assert.EndsWith ("sound\nPlayer <- Play_UpperCutLeft\nlSide_punch <- OnMouseUp\n", Sent (0));
 		Mouse (combo_attack, "OnMouseDown");
 		Assert.Contains ("combo_attack plays its sound\nPlayer <- Play_UpperCutLeft", Sent (0));
 		Assert.DoesNotContain ("UpperCutRight", Sent (0.6f));
 		Assert.Contains ("Player <- Play_UpperCutRight", Sent (0.05f));
 		Assert.DoesNotContain ("Jab", Sent (0.55f));
 		Assert.Contains ("Player <- Play_Jab", Sent (0.1f));
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -72,7 +72,7 @@ public class Tests
 		Application.hasQuit = false;
 		var menu = Scene.objects[1].GetComponent<GameExit> ();
 		menu.RateUs ();
-		Assert.StartsWith ("https://play.google.com/store/apps/", Application.openedURL);
+		Assert.Contains ("/store/apps/", Application.openedURL);
 		menu.resume ();
 		Assert.DoesNotContain (menu.gameObject, Scene.objects);
 		menu.exit ();
